@@ -1,0 +1,50 @@
+using UnityEngine;
+using System.IO;
+
+
+/*12/3/2557->copy data xml ไปแตั่ละเครส*/
+public class CopyDataXml : MonoBehaviour
+{
+	//1->assign all  data xml
+	public TextAsset[]_dataXml = new TextAsset[6];
+
+
+
+	// Use this for initialization
+	void Start ()
+	{
+		//08/1,0000,0635(for off in inspector)
+		Time.timeScale = 1f;
+
+
+		//copy all data xml to persistentDataPath(if has do nothing)
+		Function_CheckAndCop ();
+
+
+	}
+
+
+
+	/*10/8/2557->started all function*/
+	void Function_CheckAndCop()
+	{
+
+		//start loop
+		for (int a = 0; a <= _dataXml.Length -1; a++)
+		{
+			//[check if not have file]
+			if (!File.Exists (Application.persistentDataPath + "/" + _dataXml[a].name + ".xml"))
+			{
+				
+				//1->get string text 2.xml
+				string get_string = _dataXml[a].text;
+				
+
+				//3.cop all string  to 2.xml
+				File.WriteAllText (Application.persistentDataPath + "/" + _dataXml[a].name + ".xml", get_string);
+			}
+
+		}//end loop
+
+	}
+}
