@@ -140,6 +140,7 @@ public class MainCode_Gameplay : MonoBehaviour
 		//Set Screen.
 		_showScreen = false;
 		_save       = false;
+		_playSound  = true;
 
 		//set time.
 		Time.timeScale = 1;
