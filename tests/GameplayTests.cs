@@ -137,10 +137,10 @@ public class GameplayTests : Run
 		var score = MainCode_Gameplay._Score;
 		Assert.Contains("<Score>" + score + "</Score>", File.ReadAllText(Save));
 		Commands("Function_OpenScene LevelSelection");
-		var cards = Engine.Objects().Where(g => g.name == "Track(Clone)").ToArray();
-		Assert.Equal("Score: " + score, cards[0].transform.FindChild("Text_Score").GetComponent<Text>().text);
-		Assert.Equal(Color.white, cards[0].transform.FindChild("Star_3").GetComponent<Image>().color);
-		Assert.Equal("Play", cards[1].transform.FindChild("Button_Play").GetComponent<Image>().sprite.name);
+		var cards = Cards();
+		Assert.Equal("Score: " + score, Part<Text>(cards[0], "Text_Score").text);
+		Assert.Equal(Color.white, Part<Image>(cards[0], "Star_3").color);
+		Assert.Equal("Play", Part<Image>(cards[1], "Button_Play").sprite.name);
 	}
 
 	[Theory]

@@ -52,6 +52,17 @@ public abstract class Run : IDisposable
 		return GameObject.Find(name).GetComponent<T>();
 	}
 
+	// The song list's cards, in order.
+	protected static GameObject[] Cards()
+	{
+		return Engine.Objects().Where(g => g.name == "Track(Clone)").ToArray();
+	}
+
+	protected static T Part<T>(GameObject card, string name)
+	{
+		return card.transform.FindChild(name).GetComponent<T>();
+	}
+
 	protected static int Count(string name)
 	{
 		return Engine.Objects().Count(g => g.name == name);

@@ -13,16 +13,6 @@ public class ScreenTests : Run
 		Commands("Function_OpenScreen Menu", "Function_OpenScene Difficult", "Funtion_OpenScene Difficult");
 	}
 
-	static GameObject[] Cards()
-	{
-		return Engine.Objects().Where(g => g.name == "Track(Clone)").ToArray();
-	}
-
-	static T Part<T>(GameObject card, string name)
-	{
-		return card.transform.FindChild(name).GetComponent<T>();
-	}
-
 	[Fact]
 	public void Splash_replaces_the_audio_pair_and_copies_the_saves_on_the_first_run_only()
 	{

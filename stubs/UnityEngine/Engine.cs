@@ -202,8 +202,8 @@ namespace UnityEngine
 		{
 			var map = new Dictionary<object, object>();
 			var copy = Copy(original, null, map);
-			foreach (var pair in map)
-				for (var t = pair.Key.GetType(); pair.Key is Component && !(pair.Key is Transform) && t != typeof(Component); t = t.BaseType)
+			foreach (var pair in map.Where(p => p.Key is Component && !(p.Key is Transform)))
+				for (var t = pair.Key.GetType(); t != typeof(Component); t = t.BaseType)
 					foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 						if (f.IsPublic || f.IsDefined(typeof(SerializeField)) || t.Assembly == typeof(Engine).Assembly)
 							f.SetValue(pair.Value, Remap(f.GetValue(pair.Key), map));
