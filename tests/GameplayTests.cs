@@ -53,8 +53,10 @@ public class GameplayTests : Run
 		Assert.Contains("play Training 01", Output);
 		Assert.Equal("Training 01", Find<Text>("Text_NameSong").text);
 		Assert.Equal("0:16", Find<Text>("Text_TimeSong").text);
-		Commands("wait 1.3");
+		Assert.Equal("3", Find<Text>("Text_Time").text);
+		Commands("wait 4.3");
 		var note = Assert.Single(Notes());
+		Assert.Empty(Find<Text>("Text_Time").text);
 		Assert.Contains(note.transform.position.x, new[] { -2.15f, -0.7f, 0.7f, 2.15f });
 		Assert.InRange(note.transform.position.y, -3, 3.9f);
 		Assert.InRange(note.transform.localScale.x, 0.31f, 0.81f);
@@ -97,7 +99,7 @@ public class GameplayTests : Run
 	public void A_tap_is_judged_by_the_notes_distance_to_its_target(float distance, string judgement)
 	{
 		ToSong("easy", 0);
-		Commands("wait 1.1");
+		Commands("wait 4.1");
 		var note = Notes()[0];
 		note.transform.position = note._desPositon.position + new Vector3(0, distance, 0);
 		Tap(note.transform.position);
@@ -171,7 +173,7 @@ public class GameplayTests : Run
 	public void Pause_stops_time_and_the_music_and_resumes_or_leaves()
 	{
 		ToSong("easy", 0);
-		Commands("wait 1.3", "Function_Pause");
+		Commands("wait 4.3", "Function_Pause");
 		var note = Notes()[0];
 		var at = note.transform.position;
 		var music = Find<AudioSource>("A_Music(Clone)");
@@ -179,7 +181,7 @@ public class GameplayTests : Run
 		Assert.False(music.isPlaying);
 		Commands("wait 2");
 		Assert.Equal(at, note.transform.position);
-		Assert.Equal("0:15", Find<Text>("Text_TimeSong").text);
+		Assert.Equal("0:12", Find<Text>("Text_TimeSong").text);
 		Commands("Function_Pause", "wait 0.1");
 		Assert.True(music.isPlaying);
 		Assert.Null(GameObject.Find("Screen_Pause"));
