@@ -13,9 +13,8 @@ public class GameplayTests : Run
 
 	static void ToSong(string difficulty, int card)
 	{
-		Game.Start(Folder);
-		Commands("Function_OpenScreen Menu", "Function_OpenScene Difficult", "Funtion_OpenScene Difficult",
-			"Function_ChooseDifficult " + difficulty, "Function_OpenSceen LevelSelection", "Function_ButtonPlay " + card);
+		ToDifficulty();
+		Commands("Function_ChooseDifficult " + difficulty, "Function_OpenSceen LevelSelection", "Function_ButtonPlay " + card);
 	}
 
 	static List<MainCode_Note> Notes()

@@ -52,6 +52,13 @@ public abstract class Run : IDisposable
 		return GameObject.Find(name).GetComponent<T>();
 	}
 
+	// From the start through the menu and the tutorial to the difficulty screen.
+	protected static void ToDifficulty()
+	{
+		Game.Start(Folder);
+		Commands("Function_OpenScreen Menu", "Function_OpenScene Difficult", "Funtion_OpenScene Difficult");
+	}
+
 	// The song list's cards, in order.
 	protected static GameObject[] Cards()
 	{

@@ -7,12 +7,6 @@ using Xunit;
 // The screens before gameplay, driven through the example's commands and scenes.
 public class ScreenTests : Run
 {
-	static void ToDifficulty()
-	{
-		Game.Start(Folder);
-		Commands("Function_OpenScreen Menu", "Function_OpenScene Difficult", "Funtion_OpenScene Difficult");
-	}
-
 	[Fact]
 	public void Splash_replaces_the_audio_pair_and_copies_the_saves_on_the_first_run_only()
 	{
