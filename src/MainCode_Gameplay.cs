@@ -26,6 +26,10 @@ public class MainCode_Gameplay : MonoBehaviour
 
 	[SerializeField]
 	private float _timeDelay;
+	// This round's spawn interval and start delay, worked out in Start. The static values keep the
+	// song card's settings, so a replay starts from the same ones.
+	private float _tempoRound;
+	private float _delayRound;
 	[SerializeField]
 	private bool _boolAllowBornNote;
 
@@ -167,19 +171,19 @@ public class MainCode_Gameplay : MonoBehaviour
 
 				_speedNote 	  = (_setTimeTempo/16);
 				// Resulting interval for easy training: 1s between spawn attempts.
-				_setTimeTempo = (_setTimeTempo / _heroDifficult ) * 2;
+				_tempoRound   = (_setTimeTempo / _heroDifficult ) * 2;
 			
 			} else if (MainCode_Difficult._chooseDifficult == "nomar") {
 
 				_speedNote    = (_setTimeTempo/16);
 				// Normal keeps 2/4 = 0.5s between spawn attempts.
-				_setTimeTempo = _setTimeTempo / _heroDifficult;
+				_tempoRound   = _setTimeTempo / _heroDifficult;
 
 			} else if (MainCode_Difficult._chooseDifficult == "hard") {
 				
 				_speedNote    = (_setTimeTempo/16);
 				// Hard shortens it: (2/4)/1.5 ≈ 0.33s.
-				_setTimeTempo = (_setTimeTempo / _heroDifficult) / 1.5f;
+				_tempoRound   = (_setTimeTempo / _heroDifficult) / 1.5f;
 			}
 		} else {
 			// On regular songs easy is tighter than in training: (2/4)*1.5 = 0.75s.
@@ -188,17 +192,17 @@ public class MainCode_Gameplay : MonoBehaviour
 				// Note speed depends only on the tempo before it is divided: 2/16 = 0.125 for
 				// every difficulty.
 				_speedNote    = (_setTimeTempo/16);
-				_setTimeTempo = (_setTimeTempo / _heroDifficult ) * 1.5f;
+				_tempoRound   = (_setTimeTempo / _heroDifficult ) * 1.5f;
 			
 			} else if (MainCode_Difficult._chooseDifficult == "nomar") {
 
 				_speedNote    = (_setTimeTempo/16);
-				_setTimeTempo = _setTimeTempo / _heroDifficult;
+				_tempoRound   = _setTimeTempo / _heroDifficult;
 
 			} else if (MainCode_Difficult._chooseDifficult == "hard") {
 				
 				_speedNote    = (_setTimeTempo/16);
-				_setTimeTempo = (_setTimeTempo / _heroDifficult) / 1.5f;
+				_tempoRound   = (_setTimeTempo / _heroDifficult) / 1.5f;
 			}
 		}
 
@@ -225,7 +229,7 @@ public class MainCode_Gameplay : MonoBehaviour
 		}
 
 		//time -> time tempo.
-		_timeTempo    = _setTimeTempo; 
+		_timeTempo    = _tempoRound; 
 
 		//-----
 		//Find root.
@@ -253,7 +257,7 @@ public class MainCode_Gameplay : MonoBehaviour
 		_sliderDead.maxValue = _maxMissNote;
 		_sliderDead.value    = _maxMissNote;
 		//--------------------------------//
-		_setTimeDelay -= 8 * _timeTempo;
+		_delayRound = _setTimeDelay - 8 * _timeTempo;
 	}
 
 	//Color Guitar.
@@ -278,9 +282,9 @@ public class MainCode_Gameplay : MonoBehaviour
 				//-----Bonus time tempo.------//
 				_timeDelay = _timeDelay + Time.deltaTime;
 				//--------------------------------------------//
-				if ((int)((_setTimeDelay + _timeTempo) - _timeDelay) > 0) {
+				if ((int)((_delayRound + _timeTempo) - _timeDelay) > 0) {
 				
-					GameObject.Find("Text_Time").GetComponent<Text>().text = ((int)((_setTimeDelay + _timeTempo) - _timeDelay)).ToString();
+					GameObject.Find("Text_Time").GetComponent<Text>().text = ((int)((_delayRound + _timeTempo) - _timeDelay)).ToString();
 				} else {
 					
 					GameObject.Find("Text_Time").GetComponent<Text> ().text = string.Empty;	
@@ -292,7 +296,7 @@ public class MainCode_Gameplay : MonoBehaviour
 				
 
 				//check time delay.
-				if (_timeDelay >= _setTimeDelay) {
+				if (_timeDelay >= _delayRound) {
 
 					// Spawning stops at the same point where the win check below starts.
 					if (_timeDelay < (_track.length - 8)) {
@@ -458,7 +462,7 @@ public class MainCode_Gameplay : MonoBehaviour
 					//layer.
 					_orderLayer++;
 					// Each new note gets a higher value than the one before it.
-					_note.GetComponent<SpriteRenderer>().sortingLayerID  = _orderLayer;
+					_note.GetComponent<SpriteRenderer>().sortingOrder  = _orderLayer;
 
 					_boolAllowBornNote = false;
 
@@ -522,7 +526,7 @@ public class MainCode_Gameplay : MonoBehaviour
 					_note.GetComponent<MainCode_Note>()._speedGrowUp 	 = _timeTempo * 1.5f;
 					//layer.
 					_orderLayer++;
-					_note.GetComponent<SpriteRenderer>().sortingLayerID  = _orderLayer;
+					_note.GetComponent<SpriteRenderer>().sortingOrder  = _orderLayer;
 
 					_boolAllowBornNote = false;
 				} else {
@@ -586,7 +590,7 @@ public class MainCode_Gameplay : MonoBehaviour
 					_note.GetComponent<MainCode_Note>()._speedGrowUp 	 = _timeTempo * 2;
 					//layer.
 					_orderLayer++;
-					_note.GetComponent<SpriteRenderer>().sortingLayerID  = _orderLayer;
+					_note.GetComponent<SpriteRenderer>().sortingOrder  = _orderLayer;
 
 					_boolAllowBornNote = false;
 
@@ -609,7 +613,7 @@ public class MainCode_Gameplay : MonoBehaviour
 			if (_timeTempo <= 0) {
 
 				_boolAllowBornNote = true;
-				_timeTempo 		  = _setTimeTempo;
+				_timeTempo 		  = _tempoRound;
 			} 
 		}
 	}
@@ -665,6 +669,10 @@ public class MainCode_Gameplay : MonoBehaviour
 		}
 		//set screen.
 		_screenComplete.SetActive(true);
+
+		// The run still going at the end of the song counts toward the best combo as well.
+		if (_numCombo >= _maxNumCombo)
+			_maxNumCombo = _numCombo;
 
 		//---------text-------------//
 		Invoke("Text_Perfect", 1);

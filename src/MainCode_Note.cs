@@ -93,9 +93,8 @@ public class MainCode_Note : MonoBehaviour
 		if (_tempVitri <= 0.8f) 
 		{
 			Instantiate(_FxText[3],_textPoition.transform.position,Quaternion.identity);
-			// Points are the distance times the tier's rate. Under perfect, a tap at distance 0.5
-			// with a rate of 100 adds 50, so a tap right on the target adds nothing.
-			MainCode_Gameplay._Score += (int)(_tempVitri * MainCode_Gameplay._ScorePerfect);
+			// Each tier adds its own points, from 1000 for perfect down to 100 for bad.
+			MainCode_Gameplay._Score += MainCode_Gameplay._ScorePerfect;
 			GameObject.Find("CODE").GetComponent<MainCode_Gameplay>().Fuction_TextScoreEff();
 			GameObject.Find("Text_Score").GetComponent<Text>().text = "Score: "+ MainCode_Gameplay._Score;
 			MainCode_Gameplay._numPerfect++;
@@ -106,7 +105,7 @@ public class MainCode_Note : MonoBehaviour
 		else if (_tempVitri > 0.8f && _tempVitri <= 1.0f) 
 		{
 			Instantiate(_FxText[1],_textPoition.transform.position,Quaternion.identity);
-			MainCode_Gameplay._Score += (int)(_tempVitri * MainCode_Gameplay._ScoreGreat);
+			MainCode_Gameplay._Score += MainCode_Gameplay._ScoreGreat;
 			GameObject.Find("CODE").GetComponent<MainCode_Gameplay>().Fuction_TextScoreEff();
 			GameObject.Find("Text_Score").GetComponent<Text>().text = "Score: "+ MainCode_Gameplay._Score;
 			MainCode_Gameplay._numGreat++;
@@ -116,7 +115,7 @@ public class MainCode_Note : MonoBehaviour
 		else if (_tempVitri > 1.0f && _tempVitri <= 1.2f) 
 		{
 			Instantiate(_FxText[0],_textPoition.transform.position,Quaternion.identity);
-			MainCode_Gameplay._Score += (int)(_tempVitri * MainCode_Gameplay._ScoreGood);
+			MainCode_Gameplay._Score += MainCode_Gameplay._ScoreGood;
 			GameObject.Find("CODE").GetComponent<MainCode_Gameplay>().Fuction_TextScoreEff();
 			GameObject.Find("Text_Score").GetComponent<Text>().text = "Score: "+ MainCode_Gameplay._Score;
 			MainCode_Gameplay._numGood++;
@@ -126,7 +125,7 @@ public class MainCode_Note : MonoBehaviour
 		else 
 		{
 			Instantiate(_FxText[4],_textPoition.transform.position,Quaternion.identity);
-			MainCode_Gameplay._Score += (int)(_tempVitri * MainCode_Gameplay._ScoreBad);
+			MainCode_Gameplay._Score += MainCode_Gameplay._ScoreBad;
 			GameObject.Find("CODE").GetComponent<MainCode_Gameplay>().Fuction_TextScoreEff();
 			GameObject.Find("Text_Score").GetComponent<Text>().text = "Score: "+ MainCode_Gameplay._Score;
 			MainCode_Gameplay._numBad++;
@@ -167,5 +166,8 @@ public class MainCode_Note : MonoBehaviour
 			Instantiate(_FxTouch[Random.Range(0, _FxTouch.Length)],GameObject.Find("Button_4").transform.position,Quaternion.identity);
 		}
 		Destroy (gameObject);
+		// Destroy waits for the end of the frame. Disabling the note keeps its Update in this frame
+		// from counting it as a miss as well.
+		enabled = false;
 	}
 }

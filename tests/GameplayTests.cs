@@ -22,6 +22,14 @@ public class GameplayTests : Run
 		return Engine.Objects().Where(g => g.name == "Note(Clone)").Select(g => g.GetComponent<MainCode_Note>()).ToList();
 	}
 
+	// A note takes the spawn interval as its growth speed.
+	static MainCode_Note FirstNote()
+	{
+		while (Notes().Count == 0)
+			Frames(1);
+		return Notes()[0];
+	}
+
 	static float Distance(MainCode_Note note)
 	{
 		return Vector2.Distance(note.transform.position, note._desPositon.position);
@@ -92,6 +100,7 @@ public class GameplayTests : Run
 
 	[Theory]
 	[InlineData(0.7f, "Perfect")]
+	[InlineData(0.1f, "Perfect")]
 	[InlineData(0.9f, "Great")]
 	[InlineData(1.1f, "Good")]
 	[InlineData(1.4f, "Bad")]
@@ -103,7 +112,8 @@ public class GameplayTests : Run
 		note.transform.position = note._desPositon.position + new Vector3(0, distance, 0);
 		Tap(note.transform.position);
 		Assert.Equal(1, Count("Fx_" + judgement + "(Clone)"));
-		Assert.Equal((int)(distance * (judgement == "Perfect" ? 1000 : judgement == "Great" ? 600 : judgement == "Good" ? 400 : 100)), MainCode_Gameplay._Score);
+		Assert.Equal(judgement == "Perfect" ? 1000 : judgement == "Great" ? 600 : judgement == "Good" ? 400 : 100, MainCode_Gameplay._Score);
+		Assert.Equal(0, MainCode_Gameplay._numMiss);
 	}
 
 	[Fact]
@@ -133,7 +143,7 @@ public class GameplayTests : Run
 		Assert.Equal(MainCode_Gameplay._numPerfect.ToString(), Find<Text>("Text_Perfect").text);
 		Assert.Null(GameObject.Find("Text_Great"));
 		Commands("wait 6");
-		Assert.StartsWith("Max Combo: ", Find<Text>("Text_MaxCombo").text);
+		Assert.Equal("Max Combo: " + MainCode_Gameplay._numPerfect, Find<Text>("Text_MaxCombo").text);
 		Assert.NotNull(GameObject.Find("Star_3"));
 		var score = MainCode_Gameplay._Score;
 		Assert.Contains("<Score>" + score + "</Score>", File.ReadAllText(Save));
@@ -162,10 +172,10 @@ public class GameplayTests : Run
 		Game.Start(Folder);
 		File.WriteAllText(Save, File.ReadAllText(Save).Replace("<Star>0</Star>", "<Star>1</Star>"));
 		ToSong("easy", 0);
-		Assert.Equal(1, MainCode_Gameplay._setTimeTempo, 3);
+		Assert.Equal(1, FirstNote()._speedGrowUp, 3);
 		Commands("Function_OpenScene LevelSelection", "Function_ButtonPlay 2");
 		Assert.Equal("Rock Beat", MainCode_Gameplay._nameSong);
-		Assert.Equal(0.75f, MainCode_Gameplay._setTimeTempo, 3);
+		Assert.Equal(0.75f, FirstNote()._speedGrowUp, 3);
 	}
 
 	[Fact]
@@ -185,6 +195,9 @@ public class GameplayTests : Run
 		Assert.True(music.isPlaying);
 		Assert.Null(GameObject.Find("Screen_Pause"));
 		Assert.NotEqual(at, note.transform.position);
+		Commands("Function_Pause", "Function_OpenScene Gameplay", "wait 0.5");
+		Assert.Equal("3", Find<Text>("Text_Time").text);
+		Assert.Equal(note._speedGrowUp, FirstNote()._speedGrowUp);
 		Commands("Function_Pause", "Function_OpenScene Menu");
 		Assert.Equal("Menu", Application.loadedLevelName);
 		Assert.Equal(1, Time.timeScale);

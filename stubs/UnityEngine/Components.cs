@@ -80,7 +80,6 @@ namespace UnityEngine
 	public class SpriteRenderer : Renderer
 	{
 		public Sprite sprite;
-		public int sortingLayerID;
 	}
 
 	public class Animator : Behaviour { }

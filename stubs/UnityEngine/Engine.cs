@@ -115,7 +115,7 @@ namespace UnityEngine
 				if (hit != null)
 					Call(hit, "OnMouseDown");
 			}
-			foreach (var c in live.Where(c => c.gameObject.activeInHierarchy))
+			foreach (var c in live.Where(c => c.gameObject.activeInHierarchy && !(c is Behaviour b && !b.enabled)))
 				Call(c, "Update");
 			foreach (var r in routines.ToList())
 				if (r.owner.gameObject.destroyed)
