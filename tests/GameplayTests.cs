@@ -22,7 +22,7 @@ public class GameplayTests : Run
 		return Engine.Objects().Where(g => g.name == "Note(Clone)").Select(g => g.GetComponent<MainCode_Note>()).ToList();
 	}
 
-	// A note takes the spawn interval as its growth speed.
+	// On easy, a note takes the spawn interval as its growth speed.
 	static MainCode_Note FirstNote()
 	{
 		while (Notes().Count == 0)
@@ -179,7 +179,7 @@ public class GameplayTests : Run
 	}
 
 	[Fact]
-	public void Pause_stops_time_and_the_music_and_resumes_or_leaves()
+	public void Pause_stops_time_and_the_music_and_resumes_replays_or_leaves()
 	{
 		ToSong("easy", 0);
 		Commands("wait 4.3", "Function_Pause");
