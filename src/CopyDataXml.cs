@@ -18,7 +18,7 @@ public class CopyDataXml : MonoBehaviour
 
 
 		//copy all data xml to persistentDataPath(if has do nothing)
-		Function_CheckAndCop ();
+		Function_CheckAndCopy ();
 
 
 	}
@@ -26,7 +26,7 @@ public class CopyDataXml : MonoBehaviour
 
 
 	/*10/8/2557->started all function*/
-	void Function_CheckAndCop()
+	void Function_CheckAndCopy()
 	{
 
 		//start loop

@@ -136,7 +136,7 @@ public class MainCode_Gameplay : MonoBehaviour
 	void Start () 
 	{
 		//Color Guitar.
-		Function_Function_ColorTailGuitar();
+		Function_ColorTailGuitar();
 
 		//Name song.
 		GameObject.Find("Text_NameSong").GetComponent<Text>().text = _nameSong;
@@ -261,7 +261,7 @@ public class MainCode_Gameplay : MonoBehaviour
 	}
 
 	//Color Guitar.
-	public void Function_Function_ColorTailGuitar()
+	public void Function_ColorTailGuitar()
 	{	
 		GameObject.Find("TailGuitar").GetComponent<SpriteRenderer>().sprite = _tailGuitar[Random.Range(0, _tailGuitar.Length)];
 	}
@@ -345,7 +345,7 @@ public class MainCode_Gameplay : MonoBehaviour
 
 	//START PLAYGAME.
 	//SHOW EFFECT SCORE
-	public void Fuction_TextScoreEff()
+	public void Function_TextScoreEff()
 	{
 		// Turning the object off and on again replays its enable-time animation on every call.
 		_texttttScore.SetActive(false);
@@ -411,10 +411,10 @@ public class MainCode_Gameplay : MonoBehaviour
 				if (_randBornNote <= 4) {
 
 					// The int overload's upper bound is exclusive, so this gives lanes 1..4.
-					int RANDTEMP  = Random.Range (1, 5);
+					int _lane  = Random.Range (1, 5);
 
 					//create -> NOTE.
-					switch (RANDTEMP)
+					switch (_lane)
 					{
 						case 1:
 							//Create.
@@ -476,10 +476,10 @@ public class MainCode_Gameplay : MonoBehaviour
 				// Normal spawns on rolls 0..6: 7 of 8 on regular songs.
 				if (_randBornNote <= 6) {
 					
-					int RANDTEMP  = Random.Range (1, 5);
+					int _lane  = Random.Range (1, 5);
 
 					//create -> NOTE.
-					switch (RANDTEMP)
+					switch (_lane)
 					{
 						case 1:
 							//Create.
@@ -540,10 +540,10 @@ public class MainCode_Gameplay : MonoBehaviour
 				// shorter interval.
 				if (_randBornNote <= 4) {
 					
-					int RANDTEMP  = Random.Range (1, 5);
+					int _lane  = Random.Range (1, 5);
 
 					//create -> NOTE.
-					switch (RANDTEMP)
+					switch (_lane)
 					{
 						case 1:
 							//Create.
@@ -657,7 +657,7 @@ public class MainCode_Gameplay : MonoBehaviour
 		if (_playSound) {
 
 			//Ads.
-			Maincode_GoogleAdmod.Quangcao_Intersititial();
+			Maincode_GoogleAdmod.Quangcao_Interstitial();
 		
 			//-------Sound-------//
 			//Stop Sound.
@@ -813,7 +813,7 @@ public class MainCode_Gameplay : MonoBehaviour
 	public void Function_Pause()
 	{
 		//Ads.
-		Maincode_GoogleAdmod.Quangcao_Intersititial();
+		Maincode_GoogleAdmod.Quangcao_Interstitial();
 
 		//Sound.
 		GameObject.Find("A_Sound(Clone)").GetComponent<AudioSource>().PlayOneShot(GameObject.Find("A_Sound(Clone)").GetComponent<Module_MusicSound>().S_ButtonNext);
@@ -857,7 +857,7 @@ public class MainCode_Gameplay : MonoBehaviour
 			
 			switch (MainCode_Difficult._chooseDifficult) {
 			   case "easy": 
-				    _linkData = Mode_PathXml.Xml_Path_Male_DataSongEary;
+				    _linkData = Mode_PathXml.Xml_Path_Male_DataSongEasy;
 			        break; 
 			   case "nomar":
 				   	_linkData = Mode_PathXml.Xml_Path_Male_DataSongNomar;
@@ -871,7 +871,7 @@ public class MainCode_Gameplay : MonoBehaviour
 
 			switch (MainCode_Difficult._chooseDifficult) {
 			   case "easy": 
-				    _linkData = Mode_PathXml.Xml_Path_Female_DataSongEary;
+				    _linkData = Mode_PathXml.Xml_Path_Female_DataSongEasy;
 			        break; 
 			   case "nomar":
 				   	_linkData = Mode_PathXml.Xml_Path_Female_DataSongNomar;
@@ -887,11 +887,11 @@ public class MainCode_Gameplay : MonoBehaviour
 		XmlNode _root 		  = _xmlDoc.DocumentElement;
 
 		//Star.
-		XmlNode _node4 		  = _root.ChildNodes[_idSong].ChildNodes[1];
-		_node4.InnerText	  = _Star.ToString();
+		XmlNode _nodeStar 		  = _root.ChildNodes[_idSong].ChildNodes[1];
+		_nodeStar.InnerText	  = _Star.ToString();
 
-		XmlNode _node 		  = _root.ChildNodes[_idSong].ChildNodes[0];
-		_node.InnerText		  = _Score.ToString();
+		XmlNode _nodeScore		  = _root.ChildNodes[_idSong].ChildNodes[0];
+		_nodeScore.InnerText		  = _Score.ToString();
 
 		//Save.
 		_xmlDoc.Save(_linkData);

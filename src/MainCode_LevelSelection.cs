@@ -85,13 +85,13 @@ public class MainCode_LevelSelection : MonoBehaviour
 			_newSong.GetComponent<Module_TrackLevel> ()._timeDelay = float.Parse (node.ChildNodes [i].ChildNodes [2].InnerText);
 			_newSong.GetComponent<Module_TrackLevel> ()._tempo = float.Parse (node.ChildNodes [i].ChildNodes [1].InnerText);
 			_newSong.GetComponent<Module_TrackLevel> ()._maxNote = int.Parse (node.ChildNodes [i].ChildNodes [4].InnerText);
-			_newSong.transform.FindChild ("Text_Score").GetComponent<Text> ().text = "Score: "+ Funtion_LoadScore(i);
+			_newSong.transform.FindChild ("Text_Score").GetComponent<Text> ().text = "Score: "+ Function_LoadScore(i);
 			// Rows are parented in loop order, so the grid shows songs in the same order as the
 			// XML.
 			_newSong.transform.parent = GameObject.Find ("TrackGroup").transform;
 			_newSong.transform.FindChild ("Text_NameSong").GetComponent<Text>().text = node.ChildNodes[i].ChildNodes[0].InnerText;
 
-			int _tempStar = Funtion_LoadStar(i); 
+			int _tempStar = Function_LoadStar(i); 
 			switch(_tempStar)
 			{
 			// Zero stars greys all three, and the row only gets the play sprite and animation when
@@ -103,7 +103,7 @@ public class MainCode_LevelSelection : MonoBehaviour
 				_newSong.transform.FindChild ("Star_3").GetComponent<Image>().color = new Color(0.2f,0.2f,0.2f,1);
 				// This reopens and reparses the save file for the previous song, on top of the two
 				// reads already made for row i.
-				if (i != 0 && Funtion_LoadStar(i-1) != 0)
+				if (i != 0 && Function_LoadStar(i-1) != 0)
 				{
 					_newSong.transform.FindChild("Button_Play").GetComponent<Image>().sprite = _buttonPlay;
 					_newSong.transform.FindChild("Button_Play").GetComponent<Animator>().enabled = true;
@@ -142,14 +142,14 @@ public class MainCode_LevelSelection : MonoBehaviour
 	/// Reads the star count for one song from the writable save file, which is child 1 of that
 	/// song's node. Each call loads and parses the whole file again.
 	/// </summary>
-	int Funtion_LoadStar(int _id)
+	int Function_LoadStar(int _id)
 	{
 		XmlDocument _document = new XmlDocument ();
         if (MainCode_Difficult._MusicForMale == "yes")
         {
             if (MainCode_Difficult._chooseDifficult == "easy")
             {
-                _document.Load(Mode_PathXml.Xml_Path_Male_DataSongEary);
+                _document.Load(Mode_PathXml.Xml_Path_Male_DataSongEasy);
             }
             else if (MainCode_Difficult._chooseDifficult == "nomar")
             {
@@ -164,7 +164,7 @@ public class MainCode_LevelSelection : MonoBehaviour
         {
             if (MainCode_Difficult._chooseDifficult == "easy")
             {
-                _document.Load(Mode_PathXml.Xml_Path_Female_DataSongEary);
+                _document.Load(Mode_PathXml.Xml_Path_Female_DataSongEasy);
             }
             else if (MainCode_Difficult._chooseDifficult == "nomar")
             {
@@ -185,14 +185,14 @@ public class MainCode_LevelSelection : MonoBehaviour
 	/// Reads the saved score, child 0 of the song's node, from the same save file as the stars. An
 	/// entry that is not an integer makes int.Parse throw.
 	/// </summary>
-	int Funtion_LoadScore(int _id)
+	int Function_LoadScore(int _id)
 	{
 		XmlDocument _document = new XmlDocument ();
         if (MainCode_Difficult._MusicForMale == "yes")
         {
             if (MainCode_Difficult._chooseDifficult == "easy")
             {
-                _document.Load(Mode_PathXml.Xml_Path_Male_DataSongEary);
+                _document.Load(Mode_PathXml.Xml_Path_Male_DataSongEasy);
             }
             else if (MainCode_Difficult._chooseDifficult == "nomar")
             {
@@ -207,7 +207,7 @@ public class MainCode_LevelSelection : MonoBehaviour
         {
             if (MainCode_Difficult._chooseDifficult == "easy")
             {
-                _document.Load(Mode_PathXml.Xml_Path_Female_DataSongEary);
+                _document.Load(Mode_PathXml.Xml_Path_Female_DataSongEasy);
             }
             else if (MainCode_Difficult._chooseDifficult == "nomar")
             {

@@ -89,34 +89,34 @@ public class MainCode_Note : MonoBehaviour
 	{
 		// The judgement comes from the note's distance to the target: 0.8 or less is perfect, up
 		// to 1.0 great, up to 1.2 good, anything further bad.
-		float _tempVitri = Vector2.Distance ((Vector2)transform.position, (Vector2)_desPositon.position);		
-		if (_tempVitri <= 0.8f) 
+		float _distance = Vector2.Distance ((Vector2)transform.position, (Vector2)_desPositon.position);		
+		if (_distance <= 0.8f) 
 		{
 			Instantiate(_FxText[3],_textPoition.transform.position,Quaternion.identity);
 			// Each tier adds its own points, from 1000 for perfect down to 100 for bad.
 			MainCode_Gameplay._Score += MainCode_Gameplay._ScorePerfect;
-			GameObject.Find("CODE").GetComponent<MainCode_Gameplay>().Fuction_TextScoreEff();
+			GameObject.Find("CODE").GetComponent<MainCode_Gameplay>().Function_TextScoreEff();
 			GameObject.Find("Text_Score").GetComponent<Text>().text = "Score: "+ MainCode_Gameplay._Score;
 			MainCode_Gameplay._numPerfect++;
 			MainCode_Gameplay._numCombo++;
 			GameObject.Find("CODE").GetComponent<MainCode_Gameplay>().Function_ShowCombo();
-			GameObject.Find("CODE").GetComponentInChildren<MainCode_Gameplay>().Function_Function_ColorTailGuitar();
+			GameObject.Find("CODE").GetComponentInChildren<MainCode_Gameplay>().Function_ColorTailGuitar();
 		}
-		else if (_tempVitri > 0.8f && _tempVitri <= 1.0f) 
+		else if (_distance > 0.8f && _distance <= 1.0f) 
 		{
 			Instantiate(_FxText[1],_textPoition.transform.position,Quaternion.identity);
 			MainCode_Gameplay._Score += MainCode_Gameplay._ScoreGreat;
-			GameObject.Find("CODE").GetComponent<MainCode_Gameplay>().Fuction_TextScoreEff();
+			GameObject.Find("CODE").GetComponent<MainCode_Gameplay>().Function_TextScoreEff();
 			GameObject.Find("Text_Score").GetComponent<Text>().text = "Score: "+ MainCode_Gameplay._Score;
 			MainCode_Gameplay._numGreat++;
 			MainCode_Gameplay._numCombo++;
 			GameObject.Find("CODE").GetComponent<MainCode_Gameplay>().Function_ShowCombo();
 		}
-		else if (_tempVitri > 1.0f && _tempVitri <= 1.2f) 
+		else if (_distance > 1.0f && _distance <= 1.2f) 
 		{
 			Instantiate(_FxText[0],_textPoition.transform.position,Quaternion.identity);
 			MainCode_Gameplay._Score += MainCode_Gameplay._ScoreGood;
-			GameObject.Find("CODE").GetComponent<MainCode_Gameplay>().Fuction_TextScoreEff();
+			GameObject.Find("CODE").GetComponent<MainCode_Gameplay>().Function_TextScoreEff();
 			GameObject.Find("Text_Score").GetComponent<Text>().text = "Score: "+ MainCode_Gameplay._Score;
 			MainCode_Gameplay._numGood++;
 			MainCode_Gameplay._numCombo++;
@@ -126,7 +126,7 @@ public class MainCode_Note : MonoBehaviour
 		{
 			Instantiate(_FxText[4],_textPoition.transform.position,Quaternion.identity);
 			MainCode_Gameplay._Score += MainCode_Gameplay._ScoreBad;
-			GameObject.Find("CODE").GetComponent<MainCode_Gameplay>().Fuction_TextScoreEff();
+			GameObject.Find("CODE").GetComponent<MainCode_Gameplay>().Function_TextScoreEff();
 			GameObject.Find("Text_Score").GetComponent<Text>().text = "Score: "+ MainCode_Gameplay._Score;
 			MainCode_Gameplay._numBad++;
 			// A bad tap breaks the combo the same way a miss does.

@@ -2,14 +2,14 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Pages through the tutorial images in _back, wrapping at both ends. i starts at 0, so the first
+/// Pages through the tutorial images in _back, wrapping at both ends. _page starts at 0, so the first
 /// Next shows _back[1].
 /// </summary>
 public class MainCode_Tut : MonoBehaviour {
 	
 
 	
-	int i;
+	int _page;
 	
 	public Text _textButton1;
 	public Text _textButton2;
@@ -29,11 +29,11 @@ public class MainCode_Tut : MonoBehaviour {
 		GameObject.Find("A_Sound(Clone)").GetComponent<AudioSource>().PlayOneShot(GameObject.Find("A_Sound(Clone)").GetComponent<Module_MusicSound>().S_ButtonNext);
         _picTut.SetActive(false);
         _picTut.SetActive(true);
-		i ++;
-		if(i==_back.Length){
-			i = 0;
+		_page ++;
+		if(_page==_back.Length){
+			_page = 0;
 		}
-		GameObject.Find("Image_Tut").GetComponent<Image>().sprite = _back[i];
+		GameObject.Find("Image_Tut").GetComponent<Image>().sprite = _back[_page];
 	}
 	
 	/// <summary>
@@ -43,11 +43,11 @@ public class MainCode_Tut : MonoBehaviour {
 		GameObject.Find("A_Sound(Clone)").GetComponent<AudioSource>().PlayOneShot(GameObject.Find("A_Sound(Clone)").GetComponent<Module_MusicSound>().S_ButtonBack);
         _picTut.SetActive(false);
         _picTut.SetActive(true);
-		i --;
-		if(i<0){
-			i = _back.Length-1;
+		_page --;
+		if(_page<0){
+			_page = _back.Length-1;
 		}
-		GameObject.Find("Image_Tut").GetComponent<Image>().sprite = _back[i];
+		GameObject.Find("Image_Tut").GetComponent<Image>().sprite = _back[_page];
 	}
 	
 	public void Funtion_OpenScene(string _name){

@@ -14,7 +14,7 @@ public class Maincode_GoogleAdmod : MonoBehaviour {
 	/// <summary>
 	/// Any exception from Init is swallowed, so the interstitial request still runs.
 	/// </summary>
-	public static void Quangcao_Intersititial(){
+	public static void Quangcao_Interstitial(){
 		try{
 			if(!UM_AdManager.instance.IsInited)
 			UM_AdManager.instance.Init();

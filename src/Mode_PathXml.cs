@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class Mode_PathXml : MonoBehaviour {
 
-	public static string Xml_Path_Female_DataSongEary = Application.persistentDataPath+"/Female_Level_Easy.xml";
+	public static string Xml_Path_Female_DataSongEasy = Application.persistentDataPath+"/Female_Level_Easy.xml";
 	/// <summary>
 	/// The "Nomar" spelling is part of the file name, so renaming it would stop existing saves from
 	/// being found.
@@ -13,7 +13,7 @@ public class Mode_PathXml : MonoBehaviour {
 	public static string Xml_Path_Female_DataSongNomar = Application.persistentDataPath+"/Female_Level_Nomar.xml";
 	public static string Xml_Path_Female_DataSongHard = Application.persistentDataPath+"/Female_Level_Hard.xml";
 
-	public static string Xml_Path_Male_DataSongEary = Application.persistentDataPath+"/Male_Level_Easy.xml";
+	public static string Xml_Path_Male_DataSongEasy = Application.persistentDataPath+"/Male_Level_Easy.xml";
 	public static string Xml_Path_Male_DataSongNomar = Application.persistentDataPath+"/Male_Level_Nomar.xml";
 	public static string Xml_Path_Male_DataSongHard = Application.persistentDataPath+"/Male_Level_Hard.xml";
 }
