@@ -36,12 +36,8 @@ public class CopyDataXml : MonoBehaviour
 			if (!File.Exists (Application.persistentDataPath + "/" + _dataXml[a].name + ".xml"))
 			{
 				
-				//1->get string text 2.xml
-				string get_string = _dataXml[a].text;
-				
-
 				//3.cop all string  to 2.xml
-				File.WriteAllText (Application.persistentDataPath + "/" + _dataXml[a].name + ".xml", get_string);
+				File.WriteAllText (Application.persistentDataPath + "/" + _dataXml[a].name + ".xml", _dataXml[a].text);
 			}
 
 		}//end loop

@@ -91,8 +91,7 @@ public class MainCode_LevelSelection : MonoBehaviour
 			_newSong.transform.parent = GameObject.Find ("TrackGroup").transform;
 			_newSong.transform.FindChild ("Text_NameSong").GetComponent<Text>().text = node.ChildNodes[i].ChildNodes[0].InnerText;
 
-			int _tempStar = Function_LoadStar(i); 
-			switch(_tempStar)
+			switch(Function_LoadStar(i))
 			{
 			// Zero stars greys all three, and the row only gets the play sprite and animation when
 			// the song before it has at least one star. Song 0 never takes this branch, so its
@@ -177,8 +176,7 @@ public class MainCode_LevelSelection : MonoBehaviour
         }
 
 		XmlNode node = _document.DocumentElement;
-		int _num = int.Parse (node.ChildNodes [_id].ChildNodes [1].InnerText);
-		return _num;
+		return int.Parse (node.ChildNodes [_id].ChildNodes [1].InnerText);
 	}
 
 	/// <summary>
@@ -220,8 +218,7 @@ public class MainCode_LevelSelection : MonoBehaviour
         }
 
 		XmlNode node = _document.DocumentElement;
-		int _num = int.Parse (node.ChildNodes [_id].ChildNodes [0].InnerText);
-		return _num;
+		return int.Parse (node.ChildNodes [_id].ChildNodes [0].InnerText);
 	}
 
 }

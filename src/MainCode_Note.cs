@@ -89,7 +89,7 @@ public class MainCode_Note : MonoBehaviour
 	{
 		// The judgement comes from the note's distance to the target: 0.8 or less is perfect, up
 		// to 1.0 great, up to 1.2 good, anything further bad.
-		float _distance = Vector2.Distance ((Vector2)transform.position, (Vector2)_desPositon.position);		
+		float _distance = Vector2.Distance (transform.position, _desPositon.position);		
 		if (_distance <= 0.8f) 
 		{
 			Instantiate(_FxText[3],_textPoition.transform.position,Quaternion.identity);
