@@ -21,8 +21,8 @@ public class MainCode_Setting : MonoBehaviour
 		else 
 		{
 			GameObject.Find ("Button_Music").GetComponentInChildren<Text> ().text = "Music: Off";
-			GameObject.Find ("Button_Music").GetComponentInChildren<Text> ().color = new Color(0.5f,0.5f,0.5f,1);
-			GameObject.Find ("Button_Music").GetComponent<Image>().color = new Color(0.5f,0.5f,0.5f,1);
+			GameObject.Find ("Button_Music").GetComponentInChildren<Text> ().color = Color.gray;
+			GameObject.Find ("Button_Music").GetComponent<Image>().color = Color.gray;
 		}
 		if (GameObject.Find ("A_Sound(Clone)").GetComponent<AudioSource> ().mute == false) 
 		{
@@ -33,8 +33,8 @@ public class MainCode_Setting : MonoBehaviour
 		else 
 		{
 			GameObject.Find ("Button_Sound").GetComponentInChildren<Text> ().text = "Sound: Off";
-			GameObject.Find ("Button_Sound").GetComponentInChildren<Text> ().color = new Color(0.5f,0.5f,0.5f,1);
-			GameObject.Find ("Button_Sound").GetComponent<Image>().color = new Color(0.5f,0.5f,0.5f,1);
+			GameObject.Find ("Button_Sound").GetComponentInChildren<Text> ().color = Color.gray;
+			GameObject.Find ("Button_Sound").GetComponent<Image>().color = Color.gray;
 		}
 		// Any value other than "yes", an empty one included, shows vibration as off.
 		if (PlayerPrefs.GetString ("vibrate") == "yes") 
@@ -46,8 +46,8 @@ public class MainCode_Setting : MonoBehaviour
 		else 
 		{
 			GameObject.Find ("Button_Ve").GetComponentInChildren<Text> ().text = "Vibrate: Off";
-			GameObject.Find ("Button_Ve").GetComponentInChildren<Text> ().color = new Color(0.5f,0.5f,0.5f,1);
-			GameObject.Find ("Button_Ve").GetComponent<Image>().color = new Color(0.5f,0.5f,0.5f,1);
+			GameObject.Find ("Button_Ve").GetComponentInChildren<Text> ().color = Color.gray;
+			GameObject.Find ("Button_Ve").GetComponent<Image>().color = Color.gray;
 		}
 	}
 	
@@ -65,8 +65,8 @@ public class MainCode_Setting : MonoBehaviour
 		if(GameObject.Find("A_Music(Clone)").GetComponent<AudioSource>().mute == false) 
 		{
 			GameObject.Find("Button_Music").GetComponentInChildren<Text> ().text = "Music: Off";
-			GameObject.Find ("Button_Music").GetComponentInChildren<Text> ().color = new Color(0.5f,0.5f,0.5f,1);
-			GameObject.Find ("Button_Music").GetComponent<Image>().color = new Color(0.5f,0.5f,0.5f,1);
+			GameObject.Find ("Button_Music").GetComponentInChildren<Text> ().color = Color.gray;
+			GameObject.Find ("Button_Music").GetComponent<Image>().color = Color.gray;
 			GameObject.Find("A_Music(Clone)").GetComponent<AudioSource>().mute = true;
 		}
 		else 
@@ -86,8 +86,8 @@ public class MainCode_Setting : MonoBehaviour
 			// Muting here also silences every later PlayOneShot on this source across scenes.
 			GameObject.Find("A_Sound(Clone)").GetComponent<AudioSource>().mute = true;
 			GameObject.Find("Button_Sound").GetComponentInChildren<Text> ().text = "Sound: Off";
-			GameObject.Find ("Button_Sound").GetComponentInChildren<Text> ().color = new Color(0.5f,0.5f,0.5f,1);
-			GameObject.Find ("Button_Sound").GetComponent<Image>().color = new Color(0.5f,0.5f,0.5f,1);
+			GameObject.Find ("Button_Sound").GetComponentInChildren<Text> ().color = Color.gray;
+			GameObject.Find ("Button_Sound").GetComponent<Image>().color = Color.gray;
 		}
 		else
 		{
@@ -108,8 +108,8 @@ public class MainCode_Setting : MonoBehaviour
 			PlayerPrefs.SetString("vibrate","no");
 			PlayerPrefs.Save();
 			GameObject.Find("Button_Ve").GetComponentInChildren<Text> ().text = "Vibrate: Off";
-			GameObject.Find ("Button_Ve").GetComponentInChildren<Text> ().color = new Color(0.5f,0.5f,0.5f,1);
-			GameObject.Find ("Button_Ve").GetComponent<Image>().color = new Color(0.5f,0.5f,0.5f,1);
+			GameObject.Find ("Button_Ve").GetComponentInChildren<Text> ().color = Color.gray;
+			GameObject.Find ("Button_Ve").GetComponent<Image>().color = Color.gray;
 		}
 		else
 		{

@@ -35,8 +35,8 @@ public class Module_TrackLevel : MonoBehaviour {
 			}else{
 				// The card is tinted red and its texts greyed to mark a locked song.
 				GetComponent<Image>().color = Color.red;
-				transform.FindChild("Text_NameSong").GetComponent<Text>().color = new Vector4(0.5f,0.5f,0.5f,1);
-				transform.FindChild("Text_Score").GetComponent<Text>().color = new Vector4(0.5f,0.5f,0.5f,1);
+				transform.FindChild("Text_NameSong").GetComponent<Text>().color = Color.gray;
+				transform.FindChild("Text_Score").GetComponent<Text>().color = Color.gray;
 			}
 		}
 	}

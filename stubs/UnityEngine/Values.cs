@@ -35,11 +35,6 @@ namespace UnityEngine
 		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0}, {1}, {2})", x, y, z); }
 	}
 
-	public record struct Vector4(float x, float y, float z, float w)
-	{
-		public static implicit operator Color(Vector4 v) { return new Color(v.x, v.y, v.z, v.w); }
-	}
-
 	public struct Quaternion
 	{
 		public static Quaternion identity { get { return new Quaternion(); } }
