@@ -5,7 +5,6 @@ using System.IO;
 /*12/3/2557->copy data xml ไปแตั่ละเครส*/
 public class CopyDataXml : MonoBehaviour
 {
-	//1->assign all  data xml
 	public TextAsset[]_dataXml = new TextAsset[6];
 
 
@@ -13,7 +12,6 @@ public class CopyDataXml : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		//08/1,0000,0635(for off in inspector)
 		Time.timeScale = 1f;
 
 
@@ -36,7 +34,6 @@ public class CopyDataXml : MonoBehaviour
 			if (!File.Exists (Application.persistentDataPath + "/" + _dataXml[a].name + ".xml"))
 			{
 				
-				//3.cop all string  to 2.xml
 				File.WriteAllText (Application.persistentDataPath + "/" + _dataXml[a].name + ".xml", _dataXml[a].text);
 			}
 

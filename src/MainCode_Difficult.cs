@@ -29,7 +29,6 @@ public class MainCode_Difficult : MonoBehaviour
 	// Use this for initialization
 	void Start()
 	{
-		//08/1,0000,0635(for off in inspector)
 		Time.timeScale = 1f;
 
 
@@ -40,17 +39,14 @@ public class MainCode_Difficult : MonoBehaviour
 		//[no data]
 		if (PlayerPrefs.GetString ("musicformale") == string.Empty)
 		{
-			//1.set string
 
 			_MusicForMale = "yes";
 			// An empty key means first run. Male is the default, and it is saved so later starts
 			// take the "yes" branch.
 			PlayerPrefs.SetString ("musicformale", "yes");
 
-			//2.save
 			PlayerPrefs.Save ();
 
-			//3.change state color button
 
 			
 			//21/9/2557(male)
@@ -97,7 +93,6 @@ public class MainCode_Difficult : MonoBehaviour
 
 
 
-			//21/[9]/2557(male)
 			GameObject.Find ("Button_Easy").transform.FindChild ("Text_Track").GetComponent<Text>().text = _numTrackMale.ToString () + " Tracks";
 			
 			GameObject.Find ("Button_Nomar").transform.FindChild ("Text_Track").GetComponent<Text>().text = _numTrackMale.ToString () + " Tracks";
@@ -130,7 +125,6 @@ public class MainCode_Difficult : MonoBehaviour
 
 
 	
-			//21/[9]/2559(male)
 			GameObject.Find ("Button_Easy").transform.FindChild ("Text_Track").GetComponent<Text>().text = _numTrackFemale.ToString () + " Tracks";
 			
 			GameObject.Find ("Button_Nomar").transform.FindChild ("Text_Track").GetComponent<Text>().text = _numTrackFemale.ToString () + " Tracks";
@@ -157,7 +151,6 @@ public class MainCode_Difficult : MonoBehaviour
 	public void Function_OpenSceen(string _name)
 	{
 
-		//10>>
 		if (_name == "Menu")
 		{
 			//over scene back<<<<<<<<<<<<<<<<<
@@ -166,7 +159,6 @@ public class MainCode_Difficult : MonoBehaviour
 			
 			
 			
-			//24/9/2(5)57
 		}
 
 
@@ -178,7 +170,6 @@ public class MainCode_Difficult : MonoBehaviour
 			
 			
 			
-			//24/9/2(5)57
 			
 			
 		}
@@ -204,12 +195,10 @@ public class MainCode_Difficult : MonoBehaviour
 
 
 
-		//24/9/2(5)57
 
 
 
 
-		//21/[9]/2)557(music)
 		GameObject.Find ("Button_Easy").transform.FindChild ("Text_Track").GetComponent<Text>().text = _numTrackMale.ToString () + " Tracks";
 		
 		GameObject.Find ("Button_Nomar").transform.FindChild ("Text_Track").GetComponent<Text>().text = _numTrackMale.ToString () + " Tracks";
@@ -224,16 +213,13 @@ public class MainCode_Difficult : MonoBehaviour
 		_MusicForMale = "yes";
 		PlayerPrefs.SetString ("musicformale", "yes");
 
-		//3.save
 		PlayerPrefs.Save ();
 
 
 
-		//4.change  color gray
 		GameObject.Find ("Button_Male").GetComponent<Image> ().color = Color.white;
 							
 	
-		//24/9¡
 		GameObject.Find ("Button_Female").GetComponent<Image> ().color = Color.gray;
 	}
 
@@ -249,12 +235,10 @@ public class MainCode_Difficult : MonoBehaviour
 
 
 
-		//24/9/2(5)57
 
 
 
 
-		//21/[9]/2)557(music)
 		GameObject.Find ("Button_Easy").transform.FindChild ("Text_Track").GetComponent<Text>().text = _numTrackFemale.ToString () + " Tracks";
 		
 		GameObject.Find ("Button_Nomar").transform.FindChild ("Text_Track").GetComponent<Text>().text = _numTrackFemale.ToString () + " Tracks";
@@ -268,13 +252,11 @@ public class MainCode_Difficult : MonoBehaviour
 		_MusicForMale = "no";
 		PlayerPrefs.SetString ("musicformale", "no");
 
-		//3.save
 		PlayerPrefs.Save ();
 
 
 
 
-		//4.change  color gray
 		GameObject.Find ("Button_Male").GetComponent<Image> ().color = Color.gray;
 
 		//24/9/2557

@@ -15,7 +15,6 @@ public class MainCode_Gameplay : MonoBehaviour
 
     public static int _idSong;
 
-//STRUCT 01---------------------//
 	//time
 	static public float _setTimeTempo = 2f;
 
@@ -57,12 +56,10 @@ public class MainCode_Gameplay : MonoBehaviour
 	//Screen.
 	public GameObject _screenGAMEOVER;
 
-//STRUCT 02---------------------//
 	//Slider.
 	public Slider _sliderTime;
 	public Slider _sliderDead;
 
-//STRUCT 03---------------------//
 	//score.
 	static public  int _Score;
 
